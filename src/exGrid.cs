@@ -37,7 +37,22 @@ namespace MelvaZo
         public DataView ExDataView
         {
             get { return _exDataView; }
-            set { _exDataView = value;DataSource = _exDataView; }
+            set
+            {
+                _exDataView = value;DataSource = _exDataView;
+                // Mono's binding, unlike .NET's, leaves ValueType empty on designer columns; the
+                // menus and dialogs read it, so it is taken from the bound table column.
+                if (value != null)
+                {
+                    foreach (DataGridViewColumn col in Columns)
+                    {
+                        if (value.Table.Columns.Contains(col.DataPropertyName))
+                        {
+                            col.ValueType = value.Table.Columns[col.DataPropertyName].DataType;
+                        }
+                    }
+                }
+            }
         }
         private gridEdit edit = new gridEdit();
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,13 +12,15 @@ namespace MelvaZo.Tests
 {
     /// <summary>
     /// A fresh folder to run the program in, as its users start it from the build's output: a
-    /// data.mdb made from data.sql the way the build makes it, the Excel template, and files to
-    /// rename under Files.
+    /// data.mdb made from data.sql as the build makes it, the Excel template, and a folder
+    /// "files" for the files to rename. The main window is opened there.
     /// </summary>
     public class AppDir : IDisposable
     {
         public readonly string Root = Path.Combine(Path.GetTempPath(), "MelvaZo-" + Guid.NewGuid().ToString("N"));
         public readonly string Files;
+        public readonly frmMain Main;
+        public readonly exGrid Grid;
         private readonly string oldDir = Environment.CurrentDirectory;
 
         public AppDir()
@@ -25,22 +28,60 @@ namespace MelvaZo.Tests
             Files = Path.Combine(Root, "files");
             Directory.CreateDirectory(Files);
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            Process p = Process.Start(new ProcessStartInfo("sqlite3", "data.mdb \".read '" + Path.Combine(bin, "data.sql") + "'\"")
+            Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", "data.mdb \".read '" + Path.Combine(bin, "data.sql") + "'\"")
             {
                 WorkingDirectory = Root,
                 UseShellExecute = false
             });
-            p.WaitForExit();
+            sqlite.WaitForExit();
             File.Copy(Path.Combine(bin, "exportTempalte.xls"), Path.Combine(Root, "exportTempalte.xls"));
             Environment.CurrentDirectory = Root;
+            Modal.Watch();
+            Main = new frmMain();
+            Main.Show();
+            Grid = (exGrid)Main.Controls["exGrid1"];
         }
 
-        public string MakeFile(string relative, string text = "x")
+        public string MakeFile(string relative)
         {
             string path = Path.Combine(Files, relative);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
+            File.WriteAllText(path, relative);
             return path;
+        }
+
+        /// <summary>
+        /// 添加文件, picking the files in the file dialog.
+        /// </summary>
+        public void AddFiles(params string[] names)
+        {
+            Modal.PickFiles(names.Select(n => Path.Combine(Files, n)).ToArray());
+            Click("AddFiles_ToolStripButton");
+            // Size and date are filled in on a pool thread.
+            for (int i = 0; i < 100 && Grid.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["FileSize"].Value is DBNull); i++)
+            {
+                Thread.Sleep(20);
+            }
+            Thread.Sleep(50);
+        }
+
+        /// <summary>
+        /// Clicks a toolbar item of the main window that opens a dialog, and works the dialog.
+        /// </summary>
+        public void Dialog(string item, Action<Form> act)
+        {
+            Modal.Answer(act);
+            Click(item);
+        }
+
+        public void Click(string item)
+        {
+            Modal.Click(Main, item);
+        }
+
+        public string Cell(string column, int row)
+        {
+            return Grid[column, row].FormattedValue.ToString();
         }
 
         public void Dispose()
@@ -51,36 +92,163 @@ namespace MelvaZo.Tests
             }
             Environment.CurrentDirectory = oldDir;
             Directory.Delete(Root, true);
+            Exception failure = Modal.Reset();
+            if (failure != null)
+            {
+                throw new Exception("A dialog's answer failed", failure);
+            }
         }
     }
 
     /// <summary>
-    /// Answers the next modal dialog from a timer that ticks inside the dialog's own loop.
+    /// Answers the modal dialogs in the order asked, each from a timer that ticks inside the
+    /// dialog's own loop.
     /// </summary>
     public static class Modal
     {
+        public static Exception Failure;
+        private static int asked, answered, generation;
+        private static Form last;
+
         public static void Answer(Action<Form> act)
         {
-            Timer timer = new Timer();
+            int turn = asked++;
+            int gen = generation;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null)
+                if (last != null && !last.Visible)
                 {
-                    timer.Stop();
+                    last = null;
+                }
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f != last);
+                if (gen != generation)
+                {
                     timer.Dispose();
-                    act(dialog);
+                }
+                else if (turn == answered && dialog != null)
+                {
+                    timer.Dispose();
+                    answered++;
+                    last = dialog;
+                    try
+                    {
+                        act(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        // Thrown inside the dialog's loop it would only open another dialog.
+                        Failure = ex;
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Closes, as a failure, a modal dialog that stays unanswered for five seconds.
+        /// </summary>
+        public static void Watch()
+        {
+            int gen = generation;
+            DateTime since = DateTime.MaxValue;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 500;
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                since = dialog == null ? DateTime.MaxValue : since == DateTime.MaxValue ? DateTime.Now : since;
+                if (gen != generation)
+                {
+                    timer.Dispose();
+                }
+                else if (DateTime.Now - since > TimeSpan.FromSeconds(5))
+                {
+                    Failure = Failure ?? new Exception("unanswered dialog: " + dialog.Text + " " + string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+                    dialog.DialogResult = DialogResult.Cancel;
+                    since = DateTime.MaxValue;
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// The failure of an answer, or of a dialog asked for and never shown; starts afresh.
+        /// </summary>
+        public static Exception Reset()
+        {
+            Exception failure = Failure ?? (asked != answered ? new Exception("a dialog was not shown") : null);
+            Failure = null;
+            asked = answered = 0;
+            generation++;
+            return failure;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog by reading its text and closing it.
+        /// </summary>
+        public static Func<string> Read(DialogResult result)
+        {
+            string text = null;
+            Answer(f =>
+            {
+                text = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                f.DialogResult = result;
+            });
+            return () => text;
+        }
+
+        /// <summary>
+        /// Picks a folder in the folder dialog.
+        /// </summary>
+        public static void PickFolder(string path)
+        {
+            Answer(f =>
+            {
+                TreeView tree = Find<TreeView>(f, t => true);
+                TreeNode node = tree.Nodes[0];
+                node.Expand();
+                node = node.Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "MyComputer://");
+                node.Expand();
+                node = node.Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "/");
+                foreach (string part in path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    node.Expand();
+                    node = node.Nodes.Cast<TreeNode>().First(n => n.Text == part);
+                }
+                tree.SelectedNode = node;
+                Find<Button>(f, b => b.Text == "OK").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Types the files' paths into the file dialog's name box and confirms.
+        /// </summary>
+        public static void PickFiles(params string[] paths)
+        {
+            Answer(f =>
+            {
+                ComboBox name = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First();
+                // The dialog starts in the folder it last showed: typing a folder goes there first.
+                name.Text = Path.GetDirectoryName(paths[0]);
+                ((Button)f.AcceptButton).PerformClick();
+                name.Text = string.Join(" ", paths.Select(p => "\"" + Path.GetFileName(p) + "\""));
+                ((Button)f.AcceptButton).PerformClick();
+            });
+        }
+
+        public static T Get<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
         }
 
         public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
         {
             foreach (Control c in parent.Controls)
             {
-                T found = (c as T != null && match((T)c)) ? (T)c : Find(c, match);
+                T found = (c is T && match((T)c)) ? (T)c : Find(c, match);
                 if (found != null)
                 {
                     return found;
@@ -89,9 +257,28 @@ namespace MelvaZo.Tests
             return null;
         }
 
-        public static void Click(ToolStrip strip, string name)
+        public static void Click(Form form, string item)
         {
-            strip.Items.Find(name, true)[0].PerformClick();
+            Item(form, item).PerformClick();
+        }
+
+        public static ToolStripItem Item(Form form, string name)
+        {
+            return form.Controls.OfType<ToolStrip>().Select(s => Item(s.Items, name)).First(i => i != null);
+        }
+
+        private static ToolStripItem Item(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripItem found = item.Name == name ? item
+                    : item is ToolStripDropDownItem ? Item(((ToolStripDropDownItem)item).DropDownItems, name) : null;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
     }
 }
