@@ -202,10 +202,10 @@ namespace MelvaZo
                     }
                 }
 
-                // Runs GetFileInfo on a thread-pool thread. AddFiles returns before modiDate and
-                // FileSize are set.
-                Action<int> actShowData = new Action<int>(GetFileInfo);
-                actShowData.BeginInvoke(LastRowsCount, null, null);
+                // Size and date are read before AddFiles returns: written from a pool thread into
+                // the table that the grid shows, they raced the grid's own use of it (under Mono
+                // the race corrupts memory and the program crashes).
+                GetFileInfo(LastRowsCount);
 
                 ShowErrForm(errColl);
             }

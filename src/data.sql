@@ -12,8 +12,7 @@ INSERT INTO funcData VALUES (6, 'trim', '去除两边空格', 'trim(文本)：�
 INSERT INTO funcData VALUES (7, 'ltrim', '去除左边空格', 'ltrim(文本)：去除文本左边的空格。例：ltrim(''  ab'') 得到 ab');
 INSERT INTO funcData VALUES (8, 'rtrim', '去除右边空格', 'rtrim(文本)：去除文本右边的空格。例：rtrim(''ab  '') 得到 ab');
 INSERT INTO funcData VALUES (9, 'instr', '查找位置', 'instr(文本,查找内容)：返回查找内容在文本中第一次出现的位置，找不到时为0。例：instr(''abcabc'',''c'') 得到 3');
-INSERT INTO funcData VALUES (10, 'strftime', '日期格式化', 'strftime(格式,日期)：按格式输出日期，%Y年 %m月 %d日 %H时 %M分 %S秒。例：strftime(''%Y%m%d'',[修改日期]) 得到 20240315');
-INSERT INTO funcData VALUES (11, 'date', '取日期', 'date(日期,修正)：返回日期的年-月-日，可加修正如''+1 day''。例：date([修改日期],''+1 day'')');
-INSERT INTO funcData VALUES (12, 'printf', '格式化文本', 'printf(格式,值)：按格式输出，%d整数 %s文本，%03d补足3位。例：printf(''%03d'',7) 得到 007');
-INSERT INTO funcData VALUES (13, 'abs', '绝对值', 'abs(数值)：返回数值的绝对值。例：abs(-5) 得到 5');
-INSERT INTO funcData VALUES (14, 'round', '四舍五入', 'round(数值,小数位数)：按小数位数四舍五入。例：round(3.1416,2) 得到 3.14');
+INSERT INTO funcData VALUES (10, 'date', '取日期', 'date(日期)：返回日期的年-月-日。例：date([修改日期]) 得到 2024-03-15');
+INSERT INTO funcData VALUES (11, 'time', '取时间', 'time(日期)：返回日期的时:分:秒。例：time([修改日期]) 得到 10:30:00');
+INSERT INTO funcData VALUES (12, 'abs', '绝对值', 'abs(数值)：返回数值的绝对值。例：abs(-5) 得到 5');
+INSERT INTO funcData VALUES (13, 'round', '四舍五入', 'round(数值,小数位数)：按小数位数四舍五入。例：round(3.1416,2) 得到 3.14');

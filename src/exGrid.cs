@@ -1228,6 +1228,15 @@ namespace MelvaZo
         /// 鼠标当前按下的是哪一行，如右键则表示右键点的行
         /// </summary>
         protected int MouseAtRow;
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // Mono, unlike .NET, selects the cell under a right-click, which would drop the
+            // selection that the cell menu acts on.
+            if (e.Button != MouseButtons.Right)
+            {
+                base.OnMouseDown(e);
+            }
+        }
         protected override void OnMouseUp(MouseEventArgs e)
         {
             // Menus open at the point of the last mouse-up in grid coordinates. OnMouseUp runs
@@ -1235,6 +1244,16 @@ namespace MelvaZo
             MouseLocation.X = e.X;
             MouseLocation.Y = e.Y;
             base.OnMouseUp(e);
+            // Mono raises CellMouseUp for data cells only, so a right-click on a header that
+            // opened no menu there opens its menu here.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.RowIndex == -1 && hit.Type != DataGridViewHitTestType.None
+                && !GridHeaderMenu.Visible && !GridAllSetMenu.Visible)
+            {
+                MouseAtCol = hit.ColumnIndex;
+                MouseAtRow = -1;
+                ShowHeaderMenu();
+            }
         }
         protected override void OnCellMouseUp(DataGridViewCellMouseEventArgs e)
         {
@@ -1246,23 +1265,7 @@ namespace MelvaZo
             //右键表头
             if (e.RowIndex == -1 && e.Button == MouseButtons.Right)
             {
-                //右键表头行
-                if (e.ColumnIndex >= 0)
-                {
-                    // The Frozen flag applies to a block of columns, so the caption describes the
-                    // effect on the neighbouring columns as well.
-                    FrozenColToolStripMenuItem.Text = Columns[MouseAtCol].Frozen ? "取消冻结此列及之后列" : "冻结此列及之前列";
-                    // Column style items work on SelectedColumns, which stays empty unless the
-                    // selection mode selects whole columns. They are disabled then, which also
-                    // keeps SetColStyle from reading an empty list.
-                    this.ColSetToolStripMenuItem.Enabled = SelectedColumns.Count > 0;
-                    DeleteColStyleToolStripMenuItem.Enabled = ColSetToolStripMenuItem.Enabled;
-                    GridHeaderMenu.Show(this, MouseLocation);
-                }//右键表格
-                else if (e.ColumnIndex == -1)
-                {
-                    GridAllSetMenu.Show(this, MouseLocation);
-                }
+                ShowHeaderMenu();
             }
             else
             {
@@ -1280,6 +1283,26 @@ namespace MelvaZo
             }
 
             base.OnCellMouseUp(e);
+        }
+        private void ShowHeaderMenu()
+        {
+            //右键表头行
+            if (MouseAtCol >= 0)
+            {
+                // The Frozen flag applies to a block of columns, so the caption describes the
+                // effect on the neighbouring columns as well.
+                FrozenColToolStripMenuItem.Text = Columns[MouseAtCol].Frozen ? "取消冻结此列及之后列" : "冻结此列及之前列";
+                // Column style items work on SelectedColumns, which stays empty unless the
+                // selection mode selects whole columns. They are disabled then, which also
+                // keeps SetColStyle from reading an empty list.
+                this.ColSetToolStripMenuItem.Enabled = SelectedColumns.Count > 0;
+                DeleteColStyleToolStripMenuItem.Enabled = ColSetToolStripMenuItem.Enabled;
+                GridHeaderMenu.Show(this, MouseLocation);
+            }//右键表格
+            else if (MouseAtCol == -1)
+            {
+                GridAllSetMenu.Show(this, MouseLocation);
+            }
         }
 
         private void AllFormatSetToolStripMenuItem_Click(object sender, EventArgs e)

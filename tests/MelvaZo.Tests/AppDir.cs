@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,12 +57,6 @@ namespace MelvaZo.Tests
         {
             Modal.PickFiles(names.Select(n => Path.Combine(Files, n)).ToArray());
             Click("AddFiles_ToolStripButton");
-            // Size and date are filled in on a pool thread.
-            for (int i = 0; i < 100 && Grid.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["FileSize"].Value is DBNull); i++)
-            {
-                Thread.Sleep(20);
-            }
-            Thread.Sleep(50);
         }
 
         /// <summary>
@@ -194,7 +188,9 @@ namespace MelvaZo.Tests
             string text = null;
             Answer(f =>
             {
-                text = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                // Mono's message box paints its text; it keeps it in a field.
+                System.Reflection.FieldInfo message = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                text = message != null ? (string)message.GetValue(f) : string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
                 f.DialogResult = result;
             });
             return () => text;
@@ -234,9 +230,43 @@ namespace MelvaZo.Tests
                 // The dialog starts in the folder it last showed: typing a folder goes there first.
                 name.Text = Path.GetDirectoryName(paths[0]);
                 ((Button)f.AcceptButton).PerformClick();
-                name.Text = string.Join(" ", paths.Select(p => "\"" + Path.GetFileName(p) + "\""));
+                name.Text = paths.Length == 1 ? Path.GetFileName(paths[0]) : string.Join(" ", paths.Select(p => "\"" + Path.GetFileName(p) + "\""));
                 ((Button)f.AcceptButton).PerformClick();
             });
+        }
+
+        /// <summary>
+        /// Raises a key press on a control as the keyboard does.
+        /// </summary>
+        public static void Key(Control control, Keys keys)
+        {
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { new KeyEventArgs(keys) });
+        }
+
+        /// <summary>
+        /// Right-clicks a cell of the grid (row -1: the header, column -1: the row headers) and
+        /// clicks an item of the menu that opens.
+        /// </summary>
+        public static void Menu(exGrid grid, int column, int row, string item)
+        {
+            Rectangle cell = row >= 0 ? grid.GetCellDisplayRectangle(column, row, true)
+                : new Rectangle(column >= 0 ? grid.GetColumnDisplayRectangle(column, true).X : 0, 0, 0, grid.ColumnHeadersHeight);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { click });
+            typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { click });
+            foreach (string menu in new[] { "GridHeaderMenu", "GridAllSetMenu", "GridDataMenu" })
+            {
+                ContextMenuStrip strip = (ContextMenuStrip)typeof(exGrid).GetField(menu, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+                ToolStripItem found = strip.Visible ? Item(strip.Items, item) : null;
+                if (found != null)
+                {
+                    strip.Close();
+                    found.PerformClick();
+                    return;
+                }
+            }
+            throw new ArgumentException(item);
         }
 
         public static T Get<T>(Form form, string name) where T : Control

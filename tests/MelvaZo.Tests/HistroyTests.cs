@@ -29,8 +29,9 @@ namespace MelvaZo.Tests
                     ToolStripComboBox date = (ToolStripComboBox)Modal.Item(f, "DateToolStripComboBox");
                     dates = date.Items.Cast<string>().ToArray();
                     exGrid grid = Modal.Get<exGrid>(f, "exGrid1");
-                    date.SelectedIndex = 0;
+                    // The latest date is chosen on opening.
                     rows = grid.RowCount;
+                    date.SelectedIndex = 0;
                     Assert.Equal("x.txt", grid["NewFileName", 0].Value);
                     grid.Rows[0].Selected = true;
                     Modal.Read(DialogResult.Yes);
