@@ -67,5 +67,31 @@ namespace MelvaZo.Tests
                 Assert.Equal(1, app.Grid.RowCount);
             }
         }
+
+        [Fact]
+        public void TipShowsImagesAndAddressesAndEscCloses()
+        {
+            using (AppDir app = new AppDir())
+            {
+                bool closed = false;
+                app.Dialog("toolStripButton_Tip", f =>
+                {
+                    Assert.NotNull(Modal.Get<PictureBox>(f, "pictureBox_Wx").Image);
+                    Assert.NotNull(Modal.Get<PictureBox>(f, "pictureBox_zfb").Image);
+                    Assert.Contains("@", Modal.Get<TextBox>(f, "textBox_Email").Text);
+                    Assert.StartsWith("http://", Modal.Get<Label>(f, "label_Web").Text);
+                    Modal.Key(f, Keys.Escape);
+                    closed = !f.Visible;
+                });
+                Assert.True(closed);
+            }
+        }
+
+        [Fact]
+        public void HelpChmShipsBesideTheProgram()
+        {
+            byte[] chm = File.ReadAllBytes(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "help.chm"));
+            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(chm, 0, 4));
+        }
     }
 }
