@@ -123,11 +123,15 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = Open("a", "b", "c"))
             {
-                string xh = null;
+                string cancelled = null, xh = null;
                 TextOperation(app, f =>
                 {
                     Modal.Click(f, "Add_ToolStripMenuItem");
-                    Modal.Get<TextBox>(f, "textBox_Add").Text = "";
+                    TextBox add = Modal.Get<TextBox>(f, "textBox_Add");
+                    add.Text = "";
+                    Modal.Answer(x => Modal.Get<Button>(x, "Cancel_button").PerformClick());
+                    Modal.Click(f, "AddXh_ToolStripMenuItem");
+                    cancelled = add.Text;
                     Modal.Answer(x =>
                     {
                         Modal.Get<NumericUpDown>(x, "numericUpDown_Start").Value = 9;
@@ -135,15 +139,11 @@ namespace MelvaZo.Tests
                         Modal.Get<Button>(x, "OK_button").PerformClick();
                     });
                     Modal.Click(f, "AddXh_ToolStripMenuItem");
-                    xh = Modal.Get<TextBox>(f, "textBox_Add").Text;
+                    xh = add.Text;
                 });
+                Assert.Equal("", cancelled);
                 Assert.Equal("{xh,9,3}", xh);
                 Assert.Equal(new[] { "009a", "010b", "011c" }, NewNames(app));
-
-                frmAddOther cancelled = new frmAddOther();
-                cancelled.Show();
-                cancelled.Close();
-                Assert.Equal("", cancelled.Xh);
             }
         }
 
