@@ -51,10 +51,14 @@ namespace MelvaZo.Tests
         }
 
         /// <summary>
-        /// 添加文件, picking the files in the file dialog.
+        /// 添加文件, picking the files in the file dialog; makes those that are not there yet.
         /// </summary>
         public void AddFiles(params string[] names)
         {
+            foreach (string n in names.Where(n => !File.Exists(Path.Combine(Files, n))))
+            {
+                MakeFile(n);
+            }
             Modal.PickFiles(names.Select(n => Path.Combine(Files, n)).ToArray());
             Click("AddFiles_ToolStripButton");
         }
@@ -76,6 +80,11 @@ namespace MelvaZo.Tests
         public string Cell(string column, int row)
         {
             return Grid[column, row].FormattedValue.ToString();
+        }
+
+        public string[] Column(string column)
+        {
+            return Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].FormattedValue.ToString()).ToArray();
         }
 
         public void Dispose()
@@ -240,8 +249,13 @@ namespace MelvaZo.Tests
         /// </summary>
         public static void Key(Control control, Keys keys)
         {
-            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(control, new object[] { new KeyEventArgs(keys) });
+            Raise(control, "OnKeyDown", new KeyEventArgs(keys));
+        }
+
+        private static void Raise(Control control, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { e });
         }
 
         /// <summary>
@@ -253,8 +267,8 @@ namespace MelvaZo.Tests
             Rectangle cell = row >= 0 ? grid.GetCellDisplayRectangle(column, row, true)
                 : new Rectangle(column >= 0 ? grid.GetColumnDisplayRectangle(column, true).X : 0, 0, 0, grid.ColumnHeadersHeight);
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
-            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { click });
-            typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { click });
+            Raise(grid, "OnMouseDown", click);
+            Raise(grid, "OnMouseUp", click);
             foreach (string menu in new[] { "GridHeaderMenu", "GridAllSetMenu", "GridDataMenu" })
             {
                 ContextMenuStrip strip = (ContextMenuStrip)typeof(exGrid).GetField(menu, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);

@@ -14,17 +14,8 @@ namespace MelvaZo.Tests
         private static AppDir Open(params string[] names)
         {
             AppDir app = new AppDir();
-            foreach (string n in names)
-            {
-                app.MakeFile(n + ".txt");
-            }
             app.AddFiles(names.Select(n => n + ".txt").ToArray());
             return app;
-        }
-
-        private static string[] Column(AppDir app, string name)
-        {
-            return app.Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].FormattedValue.ToString()).ToArray();
         }
 
         private static void Select(exGrid grid, string column, params int[] rows)
@@ -46,7 +37,7 @@ namespace MelvaZo.Tests
                 grid["NewFileName", 0].Value = "n";
                 Select(grid, "NewFileName", 0, 1, 2);
                 Modal.Key(grid, Keys.Control | Keys.D);
-                Assert.Equal(new[] { "n", "n", "n" }, Column(app, "NewFileName"));
+                Assert.Equal(new[] { "n", "n", "n" }, app.Column("NewFileName"));
 
                 Select(grid, "NewFileName", 2);
                 Modal.Key(grid, Keys.Delete);
@@ -57,9 +48,9 @@ namespace MelvaZo.Tests
                 Clipboard.SetText("p1\r\np2\r\n");
                 Select(grid, "NewFileName", 1);
                 Modal.Key(grid, Keys.Control | Keys.V);
-                Assert.Equal(new[] { "n", "p1", "p2" }, Column(app, "NewFileName"));
+                Assert.Equal(new[] { "n", "p1", "p2" }, app.Column("NewFileName"));
                 Modal.Key(grid, Keys.Control | Keys.Z);
-                Assert.Equal(new[] { "n", "n", "n" }, Column(app, "NewFileName"));
+                Assert.Equal(new[] { "n", "n", "n" }, app.Column("NewFileName"));
 
                 Select(grid, "NewFileName", 0);
                 Modal.Menu(grid, grid.Columns["NewFileName"].Index, 0, "CopyToolStripMenuItem");
@@ -69,7 +60,7 @@ namespace MelvaZo.Tests
                 grid["Other_int", 0].Value = 5;
                 Select(grid, "Other_int", 0, 1, 2);
                 Modal.Menu(grid, grid.Columns["Other_int"].Index, 1, "CellsIncrease");
-                Assert.Equal(new[] { "5", "6", "7" }, Column(app, "Other_int"));
+                Assert.Equal(new[] { "5", "6", "7" }, app.Column("Other_int"));
             }
         }
 
@@ -148,19 +139,19 @@ namespace MelvaZo.Tests
                     Modal.Menu(grid, col, -1, "FilterToolStripMenuItem");
                 };
                 filter("起始于", "ab", null, null, false);
-                Assert.Equal(new[] { "ab", "abc" }, Column(app, "OldFileName"));
+                Assert.Equal(new[] { "ab", "abc" }, app.Column("OldFileName"));
                 Assert.Equal(Color.Red, grid.Columns[col].HeaderCell.Style.ForeColor);
                 filter("等于", "ab", "等于", "cd", true);
-                Assert.Equal(new[] { "ab", "cd" }, Column(app, "OldFileName"));
+                Assert.Equal(new[] { "ab", "cd" }, app.Column("OldFileName"));
                 filter("包含", "b", "不包含", "c", false);
-                Assert.Equal(new[] { "ab" }, Column(app, "OldFileName"));
+                Assert.Equal(new[] { "ab" }, app.Column("OldFileName"));
                 Modal.Menu(grid, col, -1, "CancelFilterToolStripMenuItem");
                 Assert.Equal(3, grid.RowCount);
 
                 Modal.Menu(grid, col, -1, "Sort_DescToolStripMenuItem");
-                Assert.Equal(new[] { "cd", "abc", "ab" }, Column(app, "OldFileName"));
+                Assert.Equal(new[] { "cd", "abc", "ab" }, app.Column("OldFileName"));
                 Modal.Menu(grid, col, -1, "CancelSortToolStripMenuItem");
-                Assert.Equal(new[] { "ab", "cd", "abc" }, Column(app, "OldFileName"));
+                Assert.Equal(new[] { "ab", "cd", "abc" }, app.Column("OldFileName"));
                 Modal.Menu(grid, col, -1, "FrozenColToolStripMenuItem");
                 Assert.True(grid.Columns[col].Frozen);
             }

@@ -20,7 +20,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
                 Rename(app, "a", "x");
                 string[] dates = null;
                 int rows = -1;
@@ -53,8 +52,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
-                app.MakeFile("b.txt");
                 Rename(app, "a", "x");
                 Rename(app, "b", "y");
                 app.MakeFile("a.txt");

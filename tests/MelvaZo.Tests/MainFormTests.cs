@@ -47,7 +47,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
                 app.AddFiles("a.txt");
                 Assert.Equal("a", app.Cell("OldFileName", 0));
                 Assert.Equal("txt", app.Cell("Ext", 0));

@@ -12,9 +12,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
-                app.MakeFile("b.txt");
-                app.MakeFile("c.txt");
                 app.MakeFile("taken.txt");
                 app.AddFiles("a.txt", "b.txt", "c.txt");
                 app.Grid["NewFileName", 0].Value = "x";
@@ -42,7 +39,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
                 app.AddFiles("a.txt");
                 Modal.Click(app.Main, "AutoSaveYnToolStripMenuItem");
                 app.Grid["NewFileName", 0].Value = "x";
@@ -58,7 +54,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
                 app.AddFiles("a.txt");
                 Modal.Click(app.Main, "ShowExt_ToolStripMenuItem");
                 Assert.Equal("a.txt", app.Cell("OldFileName", 0));
@@ -75,8 +70,6 @@ namespace MelvaZo.Tests
         {
             using (AppDir app = new AppDir())
             {
-                app.MakeFile("a.txt");
-                app.MakeFile("b.txt");
                 app.AddFiles("a.txt", "b.txt");
                 app.Grid.ClearSelection();
                 app.Grid.Rows[0].Selected = true;

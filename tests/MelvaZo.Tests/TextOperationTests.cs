@@ -10,10 +10,6 @@ namespace MelvaZo.Tests
         private static AppDir Open(params string[] newNames)
         {
             AppDir app = new AppDir();
-            for (int i = 0; i < newNames.Length; i++)
-            {
-                app.MakeFile("f" + i + ".txt");
-            }
             app.AddFiles(newNames.Select((n, i) => "f" + i + ".txt").ToArray());
             for (int i = 0; i < newNames.Length; i++)
             {
@@ -34,11 +30,6 @@ namespace MelvaZo.Tests
             });
         }
 
-        private static string[] NewNames(AppDir app)
-        {
-            return app.Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NewFileName"].FormattedValue.ToString()).ToArray();
-        }
-
         [Fact]
         public void ReplaceAllOrInARangeFromTheLeftOrTheRight()
         {
@@ -49,7 +40,7 @@ namespace MelvaZo.Tests
                     Modal.Get<TextBox>(f, "textBox_Old").Text = "b";
                     Modal.Get<TextBox>(f, "textBox_Replace").Text = "B";
                 });
-                Assert.Equal(new[] { "aBcaBc", "xBx" }, NewNames(app));
+                Assert.Equal(new[] { "aBcaBc", "xBx" }, app.Column("NewFileName"));
 
                 TextOperation(app, f =>
                 {
@@ -59,7 +50,7 @@ namespace MelvaZo.Tests
                     Modal.Get<NumericUpDown>(f, "numericUpDown_Start").Value = 1;
                     Modal.Get<NumericUpDown>(f, "numericUpDown_End").Value = 3;
                 });
-                Assert.Equal(new[] { "-BcaBc", "xBx" }, NewNames(app));
+                Assert.Equal(new[] { "-BcaBc", "xBx" }, app.Column("NewFileName"));
 
                 TextOperation(app, f =>
                 {
@@ -70,7 +61,7 @@ namespace MelvaZo.Tests
                     Modal.Get<NumericUpDown>(f, "numericUpDown_Start").Value = 1;
                     Modal.Get<NumericUpDown>(f, "numericUpDown_End").Value = 2;
                 });
-                Assert.Equal(new[] { "-BcaBC", "xBx" }, NewNames(app));
+                Assert.Equal(new[] { "-BcaBC", "xBx" }, app.Column("NewFileName"));
 
                 TextOperation(app, f =>
                 {
@@ -80,7 +71,7 @@ namespace MelvaZo.Tests
                     Modal.Get<NumericUpDown>(f, "numericUpDown_Start").Value = 2;
                     Modal.Get<NumericUpDown>(f, "numericUpDown_End").Value = 3;
                 });
-                Assert.Equal(new[] { "-__aBC", "x__" }, NewNames(app));
+                Assert.Equal(new[] { "-__aBC", "x__" }, app.Column("NewFileName"));
             }
         }
 
@@ -97,7 +88,7 @@ namespace MelvaZo.Tests
                     ((ToolStripComboBox)Modal.Item(f, "Range_ToolStripComboBox")).SelectedIndex = 1;
                     Modal.Get<TextBox>(f, "textBox_Add").Text = "1";
                 });
-                Assert.Equal(new[] { "abc", "1xyz" }, NewNames(app));
+                Assert.Equal(new[] { "abc", "1xyz" }, app.Column("NewFileName"));
 
                 TextOperation(app, f =>
                 {
@@ -105,7 +96,7 @@ namespace MelvaZo.Tests
                     Modal.Get<TextBox>(f, "textBox_Add").Text = "_";
                     Modal.Get<RadioButton>(f, "radioButton_Add_Right").Checked = true;
                 });
-                Assert.Equal(new[] { "abc_", "1xyz_" }, NewNames(app));
+                Assert.Equal(new[] { "abc_", "1xyz_" }, app.Column("NewFileName"));
 
                 TextOperation(app, f =>
                 {
@@ -114,7 +105,7 @@ namespace MelvaZo.Tests
                     Modal.Get<RadioButton>(f, "radioButton_AddAfterNum").Checked = true;
                     Modal.Get<NumericUpDown>(f, "numericUpDown_AddNum").Value = 2;
                 });
-                Assert.Equal(new[] { "a-bc_", "1-xyz_" }, NewNames(app));
+                Assert.Equal(new[] { "a-bc_", "1-xyz_" }, app.Column("NewFileName"));
             }
         }
 
@@ -143,7 +134,7 @@ namespace MelvaZo.Tests
                 });
                 Assert.Equal("", cancelled);
                 Assert.Equal("{xh,9,3}", xh);
-                Assert.Equal(new[] { "009a", "010b", "011c" }, NewNames(app));
+                Assert.Equal(new[] { "009a", "010b", "011c" }, app.Column("NewFileName"));
             }
         }
 
@@ -185,7 +176,7 @@ namespace MelvaZo.Tests
                 Assert.Contains("公式校验错误", wrong);
                 Assert.Contains("公式校验正确", right);
                 string today = DateTime.Now.ToString("yyyy-MM-dd");
-                Assert.Equal(new[] { "F0-" + today, "F1-" + today }, NewNames(app));
+                Assert.Equal(new[] { "F0-" + today, "F1-" + today }, app.Column("NewFileName"));
             }
         }
     }
