@@ -34,6 +34,11 @@ namespace System.Data.OleDb
         /// <summary>
         /// SQLite's integers come as Int64; Jet's Long Integer is an Int32.
         /// </summary>
+        public static Type ToJetType(Type type)
+        {
+            return type == typeof(long) ? typeof(int) : type;
+        }
+
         public static object ToJetValue(object value)
         {
             if (value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue)

@@ -52,9 +52,7 @@ namespace System.Data.OleDb
             {
                 if (!dataTable.Columns.Contains(reader.GetName(i)))
                 {
-                    // Jet's Long Integer is an Int32.
-                    Type type = reader.GetFieldType(i);
-                    dataTable.Columns.Add(reader.GetName(i), type == typeof(long) ? typeof(int) : type);
+                    dataTable.Columns.Add(reader.GetName(i), JetSql.ToJetType(reader.GetFieldType(i)));
                 }
             }
         }
