@@ -321,6 +321,41 @@ namespace MelvaZo
             }
             base.OnKeyDown(e);
         }
+        // Mono's DataGridView, unlike .NET's, begins editing on Ctrl with a letter (KeyEntersEditMode
+        // ignores Ctrl) and on the release of a letter, so the editor's text was committed over the
+        // work of the shortcuts; outside editing, those keys are raised here without that.
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            Keys keyData = (Keys)m.WParam.ToInt32() | ModifierKeys;
+            bool shortcut = m.Msg == 0x100 && (keyData & Keys.Control) == Keys.Control
+                && Array.IndexOf(new[] { Keys.F, Keys.D, Keys.V, Keys.Z }, keyData & Keys.KeyCode) >= 0;
+            if (!IsCurrentCellInEditMode && (shortcut || m.Msg == 0x101))
+            {
+                KeyEventArgs e = new KeyEventArgs(keyData);
+                if (shortcut)
+                {
+                    OnKeyDown(e);
+                }
+                else
+                {
+                    OnKeyUp(e);
+                }
+                return e.Handled;
+            }
+            return base.ProcessKeyEventArgs(ref m);
+        }
+        // Mono, unlike .NET, leaves the focus on the closed editor when Esc cancels an edit, and a
+        // click does not give it back, so no key reached the grid; it is given back here.
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            bool cancelled = e.KeyCode == Keys.Escape && IsCurrentCellInEditMode;
+            bool handled = base.ProcessDataGridViewKey(e);
+            if (cancelled)
+            {
+                Focus();
+            }
+            return handled;
+        }
         //验证数据
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {

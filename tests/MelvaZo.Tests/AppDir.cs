@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -245,12 +246,81 @@ namespace MelvaZo.Tests
         }
 
         /// <summary>
-        /// Raises a key press on a control as the keyboard does.
+        /// Presses keys on the X keyboard in the form, one chord after the other, by their X
+        /// names ("Control_L+d" holds Ctrl while d is pressed): they reach the focused control
+        /// through a message loop, ProcessCmdKey first.
         /// </summary>
-        public static void Key(Control control, Keys keys)
+        public static void Key(Form form, params string[] chords)
         {
-            Raise(control, "OnKeyDown", new KeyEventArgs(keys));
+            IntPtr display = (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("DisplayHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            // With no window manager, the window gets the input focus here.
+            XSetInputFocus(display, form.Handle, 2, IntPtr.Zero);
+            foreach (string chord in chords)
+            {
+                byte[] codes = chord.Split('+').Select(k => XKeysymToKeycode(display, XStringToKeysym(k))).ToArray();
+                foreach (byte c in codes)
+                {
+                    Press(display, c, true);
+                }
+                foreach (byte c in codes.Reverse())
+                {
+                    Press(display, c, false);
+                }
+            }
         }
+
+        /// <summary>
+        /// Presses or releases a key, and lets the program handle it before the next one changes
+        /// the state of the keyboard. Mono's DoEvents, unlike a message loop, skips ProcessCmdKey:
+        /// the key gets a loop of its own, which ends at its first idle time after the key.
+        /// </summary>
+        private static void Press(IntPtr display, byte code, bool down)
+        {
+            XTestFakeKeyEvent(display, code, down, IntPtr.Zero);
+            XFlush(display);
+            KeyMessage key = new KeyMessage { Msg = down ? 0x100 : 0x101 };
+            ApplicationContext loop = new ApplicationContext();
+            EventHandler idle = (s, e) =>
+            {
+                if (key.Seen)
+                {
+                    loop.ExitThread();
+                }
+            };
+            Application.AddMessageFilter(key);
+            Application.Idle += idle;
+            Application.Run(loop);
+            Application.Idle -= idle;
+            Application.RemoveMessageFilter(key);
+        }
+
+        private class KeyMessage : IMessageFilter
+        {
+            public int Msg;
+            public bool Seen;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                Seen |= m.Msg == Msg;
+                return false;
+            }
+        }
+
+        [DllImport("libX11")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+        [DllImport("libX11")]
+        private static extern IntPtr XStringToKeysym(string name);
+
+        [DllImport("libX11")]
+        private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+
+        [DllImport("libX11")]
+        private static extern int XFlush(IntPtr display);
+
+        [DllImport("libXtst.so.6")]
+        private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, IntPtr delay);
 
         private static void Raise(Control control, string handler, EventArgs e)
         {

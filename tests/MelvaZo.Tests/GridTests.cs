@@ -34,22 +34,24 @@ namespace MelvaZo.Tests
             using (AppDir app = Open("a", "b", "c"))
             {
                 exGrid grid = app.Grid;
+                grid.Focus();
                 grid["NewFileName", 0].Value = "n";
-                Select(grid, "NewFileName", 0, 1, 2);
-                Modal.Key(grid, Keys.Control | Keys.D);
+                Select(grid, "NewFileName", 1, 2);
+                Modal.Key(app.Main, "Control_L+d");
+                Assert.False(grid.IsCurrentCellInEditMode);
                 Assert.Equal(new[] { "n", "n", "n" }, app.Column("NewFileName"));
 
                 Select(grid, "NewFileName", 2);
-                Modal.Key(grid, Keys.Delete);
+                Modal.Key(app.Main, "Delete");
                 Assert.Equal("", app.Cell("NewFileName", 2));
-                Modal.Key(grid, Keys.Control | Keys.Z);
+                Modal.Key(app.Main, "Control_L+z");
                 Assert.Equal("n", app.Cell("NewFileName", 2));
 
                 Clipboard.SetText("p1\r\np2\r\n");
                 Select(grid, "NewFileName", 1);
-                Modal.Key(grid, Keys.Control | Keys.V);
+                Modal.Key(app.Main, "Control_L+v");
                 Assert.Equal(new[] { "n", "p1", "p2" }, app.Column("NewFileName"));
-                Modal.Key(grid, Keys.Control | Keys.Z);
+                Modal.Key(app.Main, "Control_L+z");
                 Assert.Equal(new[] { "n", "n", "n" }, app.Column("NewFileName"));
 
                 Select(grid, "NewFileName", 0);
@@ -65,11 +67,29 @@ namespace MelvaZo.Tests
         }
 
         [Fact]
+        public void KeysReachTheGridAgainAfterEscCancelsAnEdit()
+        {
+            using (AppDir app = Open("a", "b"))
+            {
+                exGrid grid = app.Grid;
+                grid.Focus();
+                grid["NewFileName", 1].Value = "n";
+                Select(grid, "NewFileName", 0);
+                Modal.Key(app.Main, "F2", "x", "Escape");
+                Assert.Equal("", app.Cell("NewFileName", 0));
+                Select(grid, "NewFileName", 1);
+                Modal.Key(app.Main, "Delete");
+                Assert.Equal("", app.Cell("NewFileName", 1));
+            }
+        }
+
+        [Fact]
         public void FindGoesToTheNextMatchWrappingRound()
         {
             using (AppDir app = Open("ab", "cd", "ab2"))
             {
                 exGrid grid = app.Grid;
+                grid.Focus();
                 grid.CurrentCell = grid["OldFileName", 0];
                 string notFound = null;
                 Modal.Answer(f =>
@@ -88,7 +108,7 @@ namespace MelvaZo.Tests
                     notFound = message();
                     f.Close();
                 });
-                Modal.Key(grid, Keys.Control | Keys.F);
+                Modal.Key(app.Main, "Control_L+f");
                 Assert.Equal("未找到!", notFound);
             }
         }

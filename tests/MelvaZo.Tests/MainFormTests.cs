@@ -79,7 +79,8 @@ namespace MelvaZo.Tests
                     Assert.NotNull(Modal.Get<PictureBox>(f, "pictureBox_zfb").Image);
                     Assert.Contains("@", Modal.Get<TextBox>(f, "textBox_Email").Text);
                     Assert.StartsWith("http://", Modal.Get<Label>(f, "label_Web").Text);
-                    Modal.Key(f, Keys.Escape);
+                    Modal.Get<TextBox>(f, "textBox_Email").Focus();
+                    Modal.Key(f, "Escape");
                     closed = !f.Visible;
                 });
                 Assert.True(closed);
