@@ -243,8 +243,8 @@ namespace MelvaZo
             }
         }
         /// <summary>
-        /// Adding appends "." + Ext. Removing strips only the last extension of the name, e.g.
-        /// "a.txt" becomes "a".
+        /// Adding appends "." + Ext, where the file has one. Removing strips only the last
+        /// extension of the name, e.g. "a.txt" becomes "a".
         /// </summary>
         public void SetFileExt()
         {
@@ -253,7 +253,7 @@ namespace MelvaZo
             {
                 if (ShowExtYn)
                 {
-                    dr[OldFileName] = dr[OldFileName].ToString() + "." + dr["Ext"].ToString();
+                    dr[OldFileName] = dr[OldFileName].ToString() + (dr["Ext"].ToString() != "" ? "." + dr["Ext"].ToString() : "");
                 }
                 else
                 {
@@ -292,9 +292,9 @@ namespace MelvaZo
                         string path = rvi["Path"].ToString();
                         string NewPath = path + tmpNewFileName;
                         string OldPath = path + tmpOldFileName;
-                        // Names lack the extension when it is hidden, so the extension is added
-                        // back to both paths.
-                        if (!ShowExtYn)
+                        // Names lack the extension when it is hidden, so the extension, where the
+                        // file has one, is added back to both paths.
+                        if (!ShowExtYn && rvi["Ext"].ToString() != "")
                         {
                             OldPath = OldPath + "." + rvi["Ext"].ToString();
                             NewPath = NewPath + "." + rvi["Ext"].ToString();
@@ -327,10 +327,10 @@ namespace MelvaZo
                                 {
                                     if (!RenameDateAddYn)
                                     {
-                                        // The date literal comes from DateTime.ToString in the
-                                        // current culture. DateId is then read as Max(id), so the
-                                        // new row must have the highest id.
-                                        cmdstr = "Insert Into Dates (ReNameDate) Values (#" + dt + "#)";
+                                        // The date literal is written year first, as Jet reads it
+                                        // whatever the culture. DateId is then read as Max(id), so
+                                        // the new row must have the highest id.
+                                        cmdstr = "Insert Into Dates (ReNameDate) Values (#" + dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#)";
                                         cmd.Parameters.Clear();
                                         cmd.CommandText = cmdstr;
                                         cmd.ExecuteNonQuery();
@@ -362,7 +362,7 @@ namespace MelvaZo
                                     cmd.Parameters.AddWithValue("@dirId", DirId);
                                     // History names always include the extension, so a restore can
                                     // join dir and name directly.
-                                    if (!ShowExtYn)
+                                    if (!ShowExtYn && rvi["Ext"].ToString() != "")
                                     {
                                         cmd.Parameters.AddWithValue("@OldFileName", tmpOldFileName + "." + rvi["Ext"].ToString());
                                         cmd.Parameters.AddWithValue("@NewFileName", tmpNewFileName + "." + rvi["Ext"].ToString());
@@ -485,8 +485,10 @@ namespace MelvaZo
 
         public static object ExecuteScalar(string sql)
         {
-            OleDbCommand cmd = new OleDbCommand(sql, Conn);
-            return cmd.ExecuteScalar();
+            using (OleDbCommand cmd = new OleDbCommand(sql, Conn))
+            {
+                return cmd.ExecuteScalar();
+            }
         }
         /// <summary>
         /// Reuses the caller's command. A null result means either an empty result or an error.

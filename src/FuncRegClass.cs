@@ -8,7 +8,7 @@ namespace MelvaZo
 
         #region 常量
         public const string patternField = @"\[\w{1,20}\]";
-        public const string patternFunction = @"[A-z]{3,}\(";
+        public const string patternFunction = @"[A-Za-z]{3,}\(";
         /// <summary>
         /// The body is 1 to 100 characters and cannot contain '%', '^' or '&gt;'.
         /// </summary>

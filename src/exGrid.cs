@@ -371,10 +371,11 @@ namespace MelvaZo
                 }
                 if (ErrStr != "")
                 {
-                    // When ErrYn is already set, the edit is cancelled: the row shows the error
-                    // and the cell stays in edit mode. Otherwise the edit is rolled back with
-                    // CancelEdit, the error text is cleared and the old value is kept.
-                    if (edit.ErrYn)//记录之前第一次验证错误，所有这次是第二次验证错误，则强制退出编辑状态，原有值被覆盖。
+                    // On a first error the edit is cancelled: the row shows the error, the cell
+                    // stays in edit mode and ErrYn is set. On a second error in a row the edit is
+                    // rolled back with CancelEdit, the error text is cleared and the old value is
+                    // kept.
+                    if (!edit.ErrYn)//第一次验证错误，显示错误，保持编辑状态。
                     {
                         Rows[e.RowIndex].ErrorText = ErrStr;
                         e.Cancel = true;
@@ -384,7 +385,7 @@ namespace MelvaZo
                     {
                         edit.ErrYn = false;
                         Rows[e.RowIndex].ErrorText = "";
-                        CancelEdit();//第一次验证错误，都原来的值丢弃了，原有值被覆盖。                       
+                        CancelEdit();//记录之前第一次验证错误，所以这次是第二次验证错误，则强制退出编辑状态，恢复原有值。
                     }
                 }
                 else
@@ -977,20 +978,22 @@ namespace MelvaZo
                     string filter = GetGridFilter();
                     try
                     {
-                        // A condition the DataView rejects removes every row filter, not just the
-                        // new one. The slot stays filled in exColFilters, so the next rebuild
-                        // includes it again.
                         ExDataView.RowFilter = filter;
                         // A red header text marks the filtered column; the cancel menu items set
                         // it back to black.
                         Columns[MouseAtCol].HeaderCell.Style.ForeColor = Color.Red;
                     }
-                    catch (Exception)
+                    catch (Exception es)
                     {
-                        ExDataView.RowFilter = "";
+                        // A condition the DataView rejects is shown and dropped from its slot, and
+                        // the other columns' filters stay.
+                        MessageBox.Show("出现错误：" + es.Message);
+                        exColFilters[MouseAtCol] = null;
+                        ExDataView.RowFilter = GetGridFilter();
                         Columns[MouseAtCol].HeaderCell.Style.ForeColor = Color.Black;
                     }
                 }
+                f1.Dispose();
             }
         }
 
@@ -1483,6 +1486,7 @@ namespace MelvaZo
             string FileName = null;
             if (FileDlg.ShowDialog() == DialogResult.OK)
             {
+                OleDbConnection excelConn = null;
                 try
                 {
                     FileName = FileDlg.FileName;
@@ -1505,7 +1509,7 @@ namespace MelvaZo
                + "Extended Properties='Excel 8.0;HDR=YES;IMEX=2';"
                + "Data Source={0};";
                     excelConnStr = string.Format(excelConnStr, FileName);
-                    OleDbConnection excelConn = new OleDbConnection(excelConnStr);
+                    excelConn = new OleDbConnection(excelConnStr);
                     excelConn.Open();
                     //建立导出数据的表
                     Dictionary<string, Type> Fields;
@@ -1516,14 +1520,17 @@ namespace MelvaZo
                     //复制数据
 
                     InsertExcelData(Fields, excelConn);
-                    // The connection is closed only on the success path. An exception before this
-                    // point leaves it open until the object is finalised.
                     excelConn.Close();
                     excelConn.Dispose();
                     MessageBox.Show("导出成功!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (Exception es2)
                 {
+                    // An error also releases the connection and the file.
+                    if (excelConn != null)
+                    {
+                        excelConn.Dispose();
+                    }
                     MessageBox.Show("出现错误：" + es2.Message);
                 }
 
@@ -1549,8 +1556,8 @@ namespace MelvaZo
                 {
                     ColType = dataCol1.ColumnName + " text(";
                     // DataColumn.MaxLength is -1 when no limit is set, and then a text width of 10
-                    // is used. Other types map to integer, double, datetime or bit. An unlisted
-                    // type adds no definition at all, only the separating comma.
+                    // is used. Other types map to integer, double, datetime or bit, and an
+                    // unlisted type to text(255).
                     int MaxLength = dataCol1.MaxLength > 0 ? dataCol1.MaxLength : 10;
                     ColType += MaxLength.ToString() + ")";
                 }
@@ -1573,6 +1580,10 @@ namespace MelvaZo
                                 if (dataCol1.DataType == typeof(bool))
                                 {
                                     ColType = dataCol1.ColumnName + " bit";
+                                }
+                                else
+                                {
+                                    ColType = dataCol1.ColumnName + " text(255)";
                                 }
                 Result += ColType;
                 if (i < ColumnCount - 1)
@@ -1608,9 +1619,9 @@ namespace MelvaZo
             foreach (DataRowView dr1 in ExDataView)
             {
                 string sqlInsertData = Prefix;
-                // Only string values are sent as "?" parameters, added in field order, because OLE
-                // DB binds parameters by position. Other values are written into the SQL text
-                // directly.
+                // Only string values, and those of unlisted types, are sent as "?" parameters,
+                // added in field order, because OLE DB binds parameters by position. Other values
+                // are written into the SQL text directly.
                 excelComm.Parameters.Clear();
                 foreach (string fieldName in Fields.Keys)
                 {
@@ -1642,15 +1653,21 @@ namespace MelvaZo
                                 else
                                     if (Fields[fieldName] == typeof(DateTime))
                                     {
-                                        // The # delimiters mark a date literal in Jet SQL. The
-                                        // text comes from the current culture's ToString.
-                                        fieldStr = "#" + dr1[fieldName].ToString() + "#";
+                                        // The # delimiters mark a date literal in Jet SQL,
+                                        // written year first as Jet reads it whatever the culture.
+                                        fieldStr = "#" + ((DateTime)dr1[fieldName]).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
                                     }
                                     else
                                     {
                                         if (Fields[fieldName] == typeof(bool))
                                         {
                                             fieldStr = dr1[fieldName].ToString();
+                                        }
+                                        else
+                                        {
+                                            // An unlisted type goes into its text column as text.
+                                            fieldStr = "?";
+                                            excelComm.Parameters.AddWithValue("@p" + excelComm.Parameters.Count, dr1[fieldName].ToString());
                                         }
                                     }
                     sqlInsertData = sqlInsertData + fieldStr + ",";
@@ -2523,9 +2540,14 @@ namespace MelvaZo
             }
             private string GetOldValue(string value)
             {
-                // Saved values include quotes and the trailing like wildcard. Stripping them turns
-                // "'abc'" and "abc%'" back into "abc" for the text box.
+                // Saved values include quotes, date delimiters and the trailing like wildcard.
+                // Stripping them turns "'abc'", "abc%'" and "#2024-01-05 00:00:00#" back into
+                // "abc" and "2024-01-05 00:00:00" for the text box.
                 string Result = value.Replace("'", "");
+                if (FilterGrid.ExColPros[FilterGrid.MouseAtCol].ColumnInputType == GridColumnInputType.DateColumn)
+                {
+                    Result = Result.Trim('#');
+                }
                 if (Result.EndsWith(@"%"))
                 {
                     Result = Result.Remove(Result.Length - 1);
@@ -2682,10 +2704,16 @@ namespace MelvaZo
                             }
                             break;
                         case GridColumnInputType.DateColumn:
+                            // A date goes into the filter between # delimiters, written year first so
+                            // that the view reads it whatever the culture.
                             DateTime mDate;
                             if (DateTime.TryParse(Result, out mDate) == false)
                             {
                                 Result = null;
+                            }
+                            else
+                            {
+                                Result = "#" + mDate.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
                             }
                             break;
                         default:

@@ -125,9 +125,9 @@ namespace MelvaZo
             foreach (string BraceStr in fieldList)
             {
                 // Brackets are stripped and the name is lowercased, so "[Amount]" is looked up as
-                // "amount".
+                // "amount" among the lowercased titles.
                 string TitleName = BraceStr.Substring(1, BraceStr.Length - 2).ToLower();
-                CodeTitleType[] kkk = ColNameTitles.Where(d => d.Title == TitleName).ToArray();
+                CodeTitleType[] kkk = ColNameTitles.Where(d => d.Title.ToLower() == TitleName).ToArray();
                 // A bracketed name that matches no title stays in the text, so the test query
                 // fails on it.
                 if (kkk.Count() > 0)
@@ -187,8 +187,11 @@ namespace MelvaZo
 
         private void FuncGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            string funName = FuncGrid.Rows[e.RowIndex].Cells["funcName"].Value.ToString()+"()";
-            textBox_gsTxt.SelectedText = funName;
+            if (e.RowIndex > -1)
+            {
+                string funName = FuncGrid.Rows[e.RowIndex].Cells["funcName"].Value.ToString()+"()";
+                textBox_gsTxt.SelectedText = funName;
+            }
         }
 
         private void VerifyToolStripButton_Click(object sender, EventArgs e)

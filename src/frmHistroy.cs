@@ -101,9 +101,9 @@ Inner Join dirs As d On h.DirId=d.id Order By h.ReNameDate,d.dir";
                 string whereStr = "1=1";
                 if (DateToolStripComboBox.SelectedIndex > 0)
                 {
-                    // Jet date literal built from the combo text, which is ReNameDate.ToString().
-                    // It must parse back in the same culture.
-                    whereStr = " d.ReNameDate=#" + DateToolStripComboBox.Text + "#";
+                    // Jet date literal built from the combo text, which is ReNameDate.ToString():
+                    // parsed back in the same culture and written year first, as Jet reads it.
+                    whereStr = " d.ReNameDate=#" + DateTime.Parse(DateToolStripComboBox.Text).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
                 }
                 sql = string.Format(sql, whereStr);
                 histroyTb = FileDataClass.FillTable(sql);
@@ -217,8 +217,9 @@ Inner Join dirs As d On h.DirId=d.id Order By h.ReNameDate,d.dir";
 
         private void exGrid1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // RowIndex -1 is the header row. A dir cell opens that folder through the shell.
-            if (exGrid1.Columns[e.ColumnIndex].Name == "dir" && e.RowIndex>-1)
+            // RowIndex -1 is the header row, ColumnIndex -1 the row headers. A dir cell opens that
+            // folder through the shell.
+            if (e.ColumnIndex > -1 && exGrid1.Columns[e.ColumnIndex].Name == "dir" && e.RowIndex>-1)
             {
                 string path = exGrid1.CurrentCell.Value.ToString();
                 System.Diagnostics.Process.Start(path);

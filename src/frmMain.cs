@@ -158,7 +158,7 @@ namespace MelvaZo
 
         private void exGrid1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if ((exGrid1.Columns[e.ColumnIndex].Name == "Path") && e.RowIndex > -1)
+            if (e.ColumnIndex > -1 && (exGrid1.Columns[e.ColumnIndex].Name == "Path") && e.RowIndex > -1)
             {
                 try
                 {

@@ -619,9 +619,9 @@ namespace MelvaZo
                 {
                     ColType = "日期";
                 }
-                // Dictionary.Add throws if two columns share a header text. ColType decides how
-                // TitleToField quotes a value.
-                this.TitleNameDict.Add(theCol.HeaderText, new CodeTitleType(theCol.Name, theCol.HeaderText, ColType));
+                // Dictionary.Add throws if two columns share a header text. The key is lowercased
+                // as TitleToField looks it up. ColType decides how TitleToField quotes a value.
+                this.TitleNameDict.Add(theCol.HeaderText.ToLower(), new CodeTitleType(theCol.Name, theCol.HeaderText, ColType));
             }
         }
         public void FillColsCombox()
@@ -938,8 +938,8 @@ namespace MelvaZo
             string ColText;
             foreach (string sf in masks)
             {
-                // The bracketed title is lowercased before lookup, while the dictionary keys keep
-                // the header text as shown in the grid.
+                // The bracketed title is lowercased before lookup, as are the dictionary keys, so
+                // a title matches whatever its case.
                 colStr = sf.Substring(1, sf.Length - 2).ToLower();
                 if (this.TitleNameDict.ContainsKey(colStr))
                 {
@@ -948,13 +948,14 @@ namespace MelvaZo
                     if (this.TitleNameDict[colStr].ColType == "文本")
                     {
                         // Text values are quoted with embedded single quotes doubled, dates are
-                        // wrapped in #, and integers go in bare. This makes the formula a valid
+                        // written year first and wrapped in #, as Jet reads them whatever the
+                        // culture, and integers go in bare. This makes the formula a valid
                         // expression for the OLE DB SELECT.
                         ColText = "'" + ColText.Replace("'", "''") + "'";
                     }
                     else if (this.TitleNameDict[colStr].ColType == "日期")
                     {
-                        ColText = "#" + ColText + "#";
+                        ColText = "#" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}", theFlags.row.Cells[FieldName].Value) + "#";
                     }
                     txtValue = txtValue.Replace(sf, ColText);
                 }

@@ -15,12 +15,13 @@ namespace System.Data.OleDb
 
         public static string Translate(string sql)
         {
-            // #...# is a date in the current culture's text; stored and compared as ISO text, which
-            // Mono.Data.Sqlite reads back as DateTime from a DATETIME column.
+            // #...# is a date that Jet reads month first or year first, whatever the culture; stored
+            // and compared as ISO text, which Mono.Data.Sqlite reads back as DateTime from a
+            // DATETIME column.
             sql = DateLiteral.Replace(sql, m =>
             {
                 DateTime date;
-                if (m.Groups[1].Success && DateTime.TryParse(m.Groups[1].Value, out date))
+                if (m.Groups[1].Success && DateTime.TryParse(m.Groups[1].Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                 {
                     return "'" + date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 }

@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,7 +16,8 @@ namespace MelvaZo.Tests
     /// <summary>
     /// A fresh folder to run the program in, as its users start it from the build's output: a
     /// data.mdb made from data.sql as the build makes it, the Excel template, and a folder
-    /// "files" for the files to rename. The main window is opened there.
+    /// "files" for the files to rename. The main window is opened there, in the culture named
+    /// (that of the user's machine), or the current one.
     /// </summary>
     public class AppDir : IDisposable
     {
@@ -23,9 +26,14 @@ namespace MelvaZo.Tests
         public readonly frmMain Main;
         public readonly exGrid Grid;
         private readonly string oldDir = Environment.CurrentDirectory;
+        private readonly CultureInfo oldCulture = Thread.CurrentThread.CurrentCulture;
 
-        public AppDir()
+        public AppDir(string culture = null)
         {
+            if (culture != null)
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            }
             Files = Path.Combine(Root, "files");
             Directory.CreateDirectory(Files);
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -95,6 +103,7 @@ namespace MelvaZo.Tests
                 f.Close();
             }
             Environment.CurrentDirectory = oldDir;
+            Thread.CurrentThread.CurrentCulture = oldCulture;
             Directory.Delete(Root, true);
             Exception failure = Modal.Reset();
             if (failure != null)

@@ -168,6 +168,26 @@ namespace MelvaZo.Tests
                 Modal.Menu(grid, col, -1, "CancelFilterToolStripMenuItem");
                 Assert.Equal(3, grid.RowCount);
 
+                // A condition the view rejects is reported and dropped; the other filters stay.
+                filter("起始于", "ab", null, null, false);
+                Func<string> message = null;
+                Modal.Answer(f =>
+                {
+                    Modal.Get<ComboBox>(f, "comboBox_LogicA").Text = "等于";
+                    Modal.Get<ComboBox>(f, "comboBoxA").Text = "x";
+                    message = Modal.Read(DialogResult.OK);
+                    Modal.Get<Button>(f, "OK_button").PerformClick();
+                });
+                col = grid.Columns["ModiDate"].Index;
+                Modal.Menu(grid, col, -1, "FilterToolStripMenuItem");
+                Assert.StartsWith("出现错误", message());
+                Assert.Equal(Color.Black, grid.Columns[col].HeaderCell.Style.ForeColor);
+                col = grid.Columns["Ext"].Index;
+                filter("等于", "txt", null, null, false);
+                Assert.Equal(new[] { "ab", "abc" }, app.Column("OldFileName"));
+                Modal.Menu(grid, col, -1, "CancelAllFilterToolStripMenuItem");
+                col = grid.Columns["OldFileName"].Index;
+
                 Modal.Menu(grid, col, -1, "Sort_DescToolStripMenuItem");
                 Assert.Equal(new[] { "cd", "abc", "ab" }, app.Column("OldFileName"));
                 Modal.Menu(grid, col, -1, "CancelSortToolStripMenuItem");
@@ -214,8 +234,10 @@ namespace MelvaZo.Tests
         [Fact]
         public void ExportWritesTheGridToAnXlsSheet()
         {
-            using (AppDir app = Open("a", "b"))
+            // A machine that writes dates day first and in its own calendar.
+            using (AppDir app = new AppDir("th-TH"))
             {
+                app.AddFiles("a.txt", "b.txt");
                 app.Grid["NewFileName", 1].Value = "新名";
                 string file = Path.Combine(app.Files, "out.xls");
                 Modal.PickFiles(file);

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,7 +11,8 @@ namespace MelvaZo.Tests
         [Fact]
         public void RenameWritesResultsAndLogsTheBatch()
         {
-            using (AppDir app = new AppDir())
+            // A machine that writes dates day first and in its own calendar.
+            using (AppDir app = new AppDir("th-TH"))
             {
                 app.MakeFile("taken.txt");
                 app.AddFiles("a.txt", "b.txt", "c.txt");
@@ -30,7 +32,9 @@ namespace MelvaZo.Tests
                 Assert.Equal(1, log.Rows.Count);
                 Assert.Equal("a.txt", log.Rows[0]["OldFileName"]);
                 Assert.Equal("x.txt", log.Rows[0]["NewFileName"]);
-                Assert.Equal(1, FileDataClass.FillTable("Select id From Dates").Rows.Count);
+                var dates = FileDataClass.FillTable("Select ReNameDate From Dates");
+                Assert.Equal(1, dates.Rows.Count);
+                Assert.InRange((DateTime)dates.Rows[0]["ReNameDate"], DateTime.Now.AddMinutes(-1), DateTime.Now);
             }
         }
 

@@ -141,8 +141,10 @@ namespace MelvaZo.Tests
         [Fact]
         public void FormulaFromFrmFunctionIsVerifiedAndEvaluatedPerRow()
         {
-            using (AppDir app = Open("", ""))
+            // A machine that writes dates day first and in its own calendar.
+            using (AppDir app = new AppDir("th-TH"))
             {
+                app.AddFiles("f0.txt", "f1.txt");
                 string[] functions = null;
                 string wrong = null, right = null;
                 TextOperation(app, f =>
@@ -175,7 +177,7 @@ namespace MelvaZo.Tests
                 Assert.Contains("upper", functions);
                 Assert.Contains("公式校验错误", wrong);
                 Assert.Contains("公式校验正确", right);
-                string today = DateTime.Now.ToString("yyyy-MM-dd");
+                string today = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 Assert.Equal(new[] { "F0-" + today, "F1-" + today }, app.Column("NewFileName"));
             }
         }
