@@ -327,10 +327,9 @@ namespace MelvaZo
                                 {
                                     if (!RenameDateAddYn)
                                     {
-                                        // The date literal is written year first, as Jet reads it
-                                        // whatever the culture. DateId is then read as Max(id), so
-                                        // the new row must have the highest id.
-                                        cmdstr = "Insert Into Dates (ReNameDate) Values (#" + dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#)";
+                                        // DateId is read as Max(id) after the insert, so the new
+                                        // row must have the highest id.
+                                        cmdstr = "Insert Into Dates (ReNameDate) Values (" + JetDate(dt) + ")";
                                         cmd.Parameters.Clear();
                                         cmd.CommandText = cmdstr;
                                         cmd.ExecuteNonQuery();
@@ -447,6 +446,15 @@ namespace MelvaZo
         }
 
         #region SQl操作
+        /// <summary>
+        /// The Jet literal of a date: written year first, as Jet reads it whatever the culture. A
+        /// DBNull gives "##".
+        /// </summary>
+        public static string JetDate(object date)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "#{0:yyyy-MM-dd HH:mm:ss}#", date);
+        }
+
         /// <summary>
         /// FillSchema runs first so column types come from the database, such as an int id.
         /// frmHistroy.init depends on this.

@@ -101,9 +101,9 @@ Inner Join dirs As d On h.DirId=d.id Order By h.ReNameDate,d.dir";
                 string whereStr = "1=1";
                 if (DateToolStripComboBox.SelectedIndex > 0)
                 {
-                    // Jet date literal built from the combo text, which is ReNameDate.ToString():
-                    // parsed back in the same culture and written year first, as Jet reads it.
-                    whereStr = " d.ReNameDate=#" + DateTime.Parse(DateToolStripComboBox.Text).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
+                    // Jet date literal of the combo text, which is ReNameDate.ToString() and so
+                    // parses back in the same culture.
+                    whereStr = " d.ReNameDate=" + FileDataClass.JetDate(DateTime.Parse(DateToolStripComboBox.Text));
                 }
                 sql = string.Format(sql, whereStr);
                 histroyTb = FileDataClass.FillTable(sql);

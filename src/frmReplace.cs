@@ -947,15 +947,14 @@ namespace MelvaZo
                     ColText = theFlags.row.Cells[FieldName].FormattedValue.ToString();
                     if (this.TitleNameDict[colStr].ColType == "文本")
                     {
-                        // Text values are quoted with embedded single quotes doubled, dates are
-                        // written year first and wrapped in #, as Jet reads them whatever the
-                        // culture, and integers go in bare. This makes the formula a valid
+                        // Text values are quoted with embedded single quotes doubled, dates become
+                        // Jet date literals, and integers go in bare. This makes the formula a valid
                         // expression for the OLE DB SELECT.
                         ColText = "'" + ColText.Replace("'", "''") + "'";
                     }
                     else if (this.TitleNameDict[colStr].ColType == "日期")
                     {
-                        ColText = "#" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss}", theFlags.row.Cells[FieldName].Value) + "#";
+                        ColText = FileDataClass.JetDate(theFlags.row.Cells[FieldName].Value);
                     }
                     txtValue = txtValue.Replace(sf, ColText);
                 }
