@@ -117,9 +117,9 @@ namespace MelvaZo
         {
             // Sequence tokens become the number 22 before field lookup. For example, "{xh,5,2}+1"
             // is tested as "22+1".
-            List<string> XhFields = FuncRegClass.GetScriptTxts(txtValue, @"{xh,\d{1,6},\d{1}}");
+            List<string> XhFields = FuncRegClass.GetScriptTxts(txtValue, FuncRegClass.patternXh);
             txtValue = ReplaceXh(XhFields, txtValue);
-            List<string> fieldList = FuncRegClass.GetScriptTxts(txtValue, @"\[\w{1,20}\]");
+            List<string> fieldList = FuncRegClass.GetScriptTxts(txtValue, FuncRegClass.patternField);
   
          
             foreach (string BraceStr in fieldList)
@@ -127,22 +127,22 @@ namespace MelvaZo
                 // Brackets are stripped and the name is lowercased, so "[Amount]" is looked up as
                 // "amount" among the lowercased titles.
                 string TitleName = BraceStr.Substring(1, BraceStr.Length - 2).ToLower();
-                CodeTitleType[] kkk = ColNameTitles.Where(d => d.Title.ToLower() == TitleName).ToArray();
+                CodeTitleType[] matchTitles = ColNameTitles.Where(d => d.Title.ToLower() == TitleName).ToArray();
                 // A bracketed name that matches no title stays in the text, so the test query
                 // fails on it.
-                if (kkk.Count() > 0)
+                if (matchTitles.Count() > 0)
                 {
                     // Each field is replaced with a sample literal of its type so the test query
                     // is well-typed. Dates use #...# delimiters.
-                    if (kkk[0].ColType == "文本")
+                    if (matchTitles[0].ColType == "文本")
                     {
                         txtValue = txtValue.Replace(BraceStr, "'abcdefg'");
                     }
-                    else if (kkk[0].ColType == "整数")
+                    else if (matchTitles[0].ColType == "整数")
                     {
                         txtValue = txtValue.Replace(BraceStr, "1234");
                     }
-                    else if (kkk[0].ColType == "日期")
+                    else if (matchTitles[0].ColType == "日期")
                     {
                         txtValue = txtValue.Replace(BraceStr, "#1999-01-02#");
                     }

@@ -668,8 +668,8 @@ namespace MelvaZo
             }
             // Placeholders are collected once from the template. Every row starts again from the
             // unexpanded text box contents, so each row gets its own formula results and number.
-            theFlags.ScriptTxts = FuncRegClass.GetScriptTxts(txtValue, "<%[^%^>]{1,100}%>");
-            theFlags.XhFields = FuncRegClass.GetScriptTxts(txtValue, "{xh,\\d{1,6},\\d{1}}");
+            theFlags.ScriptTxts = FuncRegClass.GetScriptTxts(txtValue, FuncRegClass.patternScript);
+            theFlags.XhFields = FuncRegClass.GetScriptTxts(txtValue, FuncRegClass.patternXh);
             theFlags.xh = 1;
             // The grid is disabled while cells are rewritten so the user cannot edit it mid-batch.
             this.theGrid.Enabled = false;
@@ -932,7 +932,7 @@ namespace MelvaZo
             // Running numbers inside a formula are expanded first, so they reach the SQL as
             // literal digits.
             txtValue = this.ReplaceXh(theFlags, txtValue);
-            List<string> masks = FuncRegClass.GetScriptTxts(txtValue, @"\[\w{1,20}\]");
+            List<string> masks = FuncRegClass.GetScriptTxts(txtValue, FuncRegClass.patternField);
             string colStr;
             string FieldName;
             string ColText;
