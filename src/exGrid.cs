@@ -443,7 +443,7 @@ namespace MelvaZo
         /// <returns></returns>
         public int CopyPreviousCell()
         {
-            int flag = 0;
+            int count = 0;
             if (SelectedCells.Count > 0)
             {
                 // The undo record is taken before any value changes, so one Ctrl+Z restores the
@@ -456,34 +456,33 @@ namespace MelvaZo
                 }
                 // CompareRowCol orders by X and then by Y. Here X holds the row index, so the
                 // cells are processed top to bottom. Each cell copies the cell one row above in
-                // the same column; the variable named rowindex holds that column index. Because
-                // earlier rows are written first, the value cascades: selecting rows 0 to 3 copies
-                // row 0 down into rows 1, 2 and 3.
+                // the same column. Because earlier rows are written first, the value cascades:
+                // selecting rows 0 to 3 copies row 0 down into rows 1, 2 and 3.
                 cells.Sort(CompareRowCol);
-                int ColIndex;
-                int newColIndex;
-                int rowindex;
+                int rowIndex;
+                int aboveRowIndex;
+                int colIndex;
                 for (int i = 0; i < cells.Count; i++)
                 {
                     Point oldpoint = cells[i];
-                    ColIndex = oldpoint.X;
+                    rowIndex = oldpoint.X;
 
                     // The top row (index 0) has no row above it and is left untouched.
-                    if (ColIndex > 0)
+                    if (rowIndex > 0)
                     {
-                        newColIndex = ColIndex - 1;
-                        rowindex = cells[i].Y;
+                        aboveRowIndex = rowIndex - 1;
+                        colIndex = cells[i].Y;
                         // Read-only cells are skipped except in combo columns. The assignment
                         // below can still throw for them, and the empty catch absorbs that.
-                        if (ExColPros[rowindex].ColumnInputType != GridColumnInputType.comboCol && this[rowindex, ColIndex].ReadOnly)
+                        if (ExColPros[colIndex].ColumnInputType != GridColumnInputType.comboCol && this[colIndex, rowIndex].ReadOnly)
                         {
                             continue;
                         }
                         try
                         {
-                            DataGridViewCell cell = this[rowindex, ColIndex];
-                            cell.Value = this[rowindex, newColIndex].Value;
-                            flag++;
+                            DataGridViewCell cell = this[colIndex, rowIndex];
+                            cell.Value = this[colIndex, aboveRowIndex].Value;
+                            count++;
                         }
                         catch (Exception)
                         {
@@ -493,7 +492,7 @@ namespace MelvaZo
             }
             // The count covers only cells actually written. Skipped and failed cells are not
             // counted.
-            return flag;
+            return count;
         }
         /// <summary>
         /// 快捷键数字增加
@@ -518,27 +517,26 @@ namespace MelvaZo
                 // accumulate down the column. Example: with 5 in row 0 and rows 0 to 3 selected,
                 // rows 1, 2 and 3 become 6, 7 and 8.
                 cells.Sort(CompareRowCol);
-                int ColIndex;
-                int newColIndex;
-                int rowindex;
+                int rowIndex;
+                int aboveRowIndex;
+                int colIndex;
                 GridColumnInputType type;
                 for (int i = 0; i < cells.Count; i++)
                 {
                     Point oldpoint = cells[i];
-                    ColIndex = oldpoint.X;
+                    rowIndex = oldpoint.X;
 
-                    if (ColIndex > 0)
+                    if (rowIndex > 0)
                     {
-                        newColIndex = ColIndex - 1;
-                        rowindex = cells[i].Y;
-                        // The type lookup is indexed by the column index held in rowindex. Only
-                        // int, Single, Double and Decimal columns are incremented; other column
-                        // types are skipped silently.
-                        type = ExColPros[rowindex].ColumnInputType;
+                        aboveRowIndex = rowIndex - 1;
+                        colIndex = cells[i].Y;
+                        // Only int, Single, Double and Decimal columns are incremented; other
+                        // column types are skipped silently.
+                        type = ExColPros[colIndex].ColumnInputType;
                         if ((type == GridColumnInputType.intCol || type == GridColumnInputType.Decimal
                             || type == GridColumnInputType.Double || type == GridColumnInputType.Single))
                         {
-                            if (this[rowindex, ColIndex].ReadOnly)
+                            if (this[colIndex, rowIndex].ReadOnly)
                             {
                                 continue;
                             }
@@ -548,13 +546,13 @@ namespace MelvaZo
                                 {
                                     // A missing or unparsable value above counts as 0, so an empty
                                     // cell above yields AddNum.
-                                    this[rowindex, ColIndex].Value = GetIntValue(this[rowindex, newColIndex].Value) + AddNum;
+                                    this[colIndex, rowIndex].Value = GetIntValue(this[colIndex, aboveRowIndex].Value) + AddNum;
                                 }
                                 else
                                 {
                                     // Non-integer columns are computed in decimal, so 1.5 + 1
                                     // gives 2.5. The decimal is then assigned to the cell as is.
-                                    this[rowindex, ColIndex].Value = GetDecimalValue(this[rowindex, newColIndex].Value) + AddNum;
+                                    this[colIndex, rowIndex].Value = GetDecimalValue(this[colIndex, aboveRowIndex].Value) + AddNum;
                                 }
 
 
@@ -603,7 +601,7 @@ namespace MelvaZo
         /// <returns></returns>
         public int exDeleteCellsValue()
         {
-            int flag = 0;
+            int count = 0;
             // Nothing is cleared when the whole grid is read-only. The undo record is taken first,
             // so the entire selection is restored in one step.
             if (ReadOnly == false)
@@ -632,7 +630,7 @@ namespace MelvaZo
                                 dc.Value = System.DBNull.Value;
                             }
                         }
-                        flag++;
+                        count++;
                     }
                     catch (Exception)
                     {
@@ -642,7 +640,7 @@ namespace MelvaZo
                 // leaving that cell would log a spurious undo entry for the deletion.
                 edit.originalCellValue = CurrentCell.Value;
             }
-            return flag;
+            return count;
         }
         #region 撤销功能
         /// <summary>
