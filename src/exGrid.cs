@@ -707,20 +707,20 @@ namespace MelvaZo
         }
         private void CopyHeaderRowStripMenuItem_Click(object sender, EventArgs e)
         {
-            string Text = "";
+            string headerText = "";
             //复制标题行
             DataGridViewColumn colinfo;
             for (int i = 0; i < ColumnCount; i++)
             {
                 colinfo = Columns[i];
-                Text += colinfo.HeaderText;
+                headerText += colinfo.HeaderText;
                 if (i < ColumnCount - 1)
                 {
-                    Text += '\t';
+                    headerText += '\t';
                 }
                 // The clipboard is rewritten after every column, so the final content is the
                 // complete tab-separated header row. Nothing is written when there are no columns.
-                Clipboard.SetText(Text);
+                Clipboard.SetText(headerText);
             }
         }
         /// <summary>
@@ -1809,9 +1809,7 @@ namespace MelvaZo
                     case GridColumnInputType.BoolCol:
                         // Comparison ignores case, so "true", "True" and "TRUE" give true and any
                         // other text gives false. This branch never reports a failure.
-                        string BoolStr = inValue.ToUpper();
-                        bool p = BoolStr == "TRUE" ? true : false;
-                        outValue = p;
+                        outValue = inValue.ToUpper() == "TRUE";
                         break;
                     case GridColumnInputType.yyyymmColumn:
                         // Input must be exactly six characters after trimming, four for the year
@@ -2218,10 +2216,6 @@ namespace MelvaZo
             #region 类
             class undoClass
             {
-                /// <summary>
-                /// This field is never assigned in the shown code.
-                /// </summary>
-                DataGridViewRow row;
                 private List<undoStruct> undoLst = new List<undoStruct>();
                 public List<undoStruct> UndoList
                 {
@@ -2443,7 +2437,7 @@ namespace MelvaZo
                 comboBox_LogicA.ValueMember = "Code";
                 comboBox_LogicB.DataSource = LogicsB;
                 comboBox_LogicB.DisplayMember = "Value";
-                comboBox_LogicB.ValueMember = "Code"; ;
+                comboBox_LogicB.ValueMember = "Code";
                 //不自动选择比较符
                 comboBox_LogicB.SelectedIndex = -1;
 
@@ -2574,7 +2568,7 @@ namespace MelvaZo
             /// <param name="combo1"></param>
             private void FillBoolCombox(ComboBox combo1)
             {
-                combo1.DropDownStyle = ComboBoxStyle.DropDownList; ;
+                combo1.DropDownStyle = ComboBoxStyle.DropDownList;
                 Dictionary<bool, string> values = new Dictionary<bool, string>();
                 values.Add(true, "是");
                 values.Add(false, "否");
