@@ -596,7 +596,7 @@ namespace MelvaZo
             this.Range_ToolStripComboBox.Items.Add("选中的行");
             this.Range_ToolStripComboBox.SelectedIndex = 0;
             this.FillColsCombox();
-            this.FillCodeTileType();
+            this.FillCodeTitleType();
             this.Cols_ToolStripComboBox.SelectedIndex = 0;
             this.textBox_Replace.Text = FileDataClass.LastReplTxt;
             this.textBox_Add.Text = FileDataClass.LastAddTxt;
@@ -605,7 +605,7 @@ namespace MelvaZo
         /// <summary>
         /// 加载表格中所有列名
         /// </summary>
-        private void FillCodeTileType()
+        private void FillCodeTitleType()
         {
             this.TitleNameDict = new Dictionary<string, CodeTitleType>();
             foreach (DataGridViewColumn theCol in this.theGrid.Columns)
@@ -650,7 +650,7 @@ namespace MelvaZo
             theFlags.cmd.Connection = FileDataClass.Conn;
             // Index 0 of the range combo is "all rows"; any other choice limits the edit to
             // selected rows.
-            bool ThisRows = this.Range_ToolStripComboBox.SelectedIndex == 0 ? true : false;
+            bool AllRows = this.Range_ToolStripComboBox.SelectedIndex == 0;
             // ColNames is filled in the same order as the column combo, so the combo index picks
             // the matching column name.
             theFlags.colName = ColNames[this.Cols_ToolStripComboBox.SelectedIndex];
@@ -675,7 +675,7 @@ namespace MelvaZo
             this.theGrid.Enabled = false;
             foreach (DataGridViewRow theRow in this.theGrid.Rows)
             {
-                if (ThisRows || theRow.Selected)
+                if (AllRows || theRow.Selected)
                 {
                     theFlags.row = theRow;
                     if (this.groupBox_Replace.Enabled)
@@ -868,23 +868,23 @@ namespace MelvaZo
         /// <returns></returns>
         private string ReplaceXh(myRecord theFlags, string txtValue)
         {
-            string tHeaderText;
-            int theStart, thePad, theAppend;
-            string Valve;
-            int P, S;
+            string xhText;
+            int theStart, thePad;
+            string xhValue;
+            int commaPos, xhNum;
             foreach (String sf in theFlags.XhFields)
             {
                 // A field such as {xh,5,3} reduces to "5,3": counting starts at 5 and pads to 3
                 // digits. The first processed row gives "005", the second "006". PadLeft never
                 // shortens a longer number.
-                tHeaderText = sf.Replace("{xh,", "");
-                tHeaderText = tHeaderText.Replace("}", "");
-                P = tHeaderText.IndexOf(',');
-                theStart = Convert.ToInt32(tHeaderText.Substring(0, P));
-                thePad = Convert.ToInt32(tHeaderText.Substring(P + 1));
-                S = theFlags.xh + theStart - 1;
-                Valve = S.ToString().PadLeft(thePad, '0');
-                txtValue = txtValue.Replace(sf, Valve);
+                xhText = sf.Replace("{xh,", "");
+                xhText = xhText.Replace("}", "");
+                commaPos = xhText.IndexOf(',');
+                theStart = Convert.ToInt32(xhText.Substring(0, commaPos));
+                thePad = Convert.ToInt32(xhText.Substring(commaPos + 1));
+                xhNum = theFlags.xh + theStart - 1;
+                xhValue = xhNum.ToString().PadLeft(thePad, '0');
+                txtValue = txtValue.Replace(sf, xhValue);
             }
             return txtValue;
         }
@@ -892,10 +892,9 @@ namespace MelvaZo
         //运行脚本
         private string RunFunction(myRecord theFlags, string txtValue)
         {
-            string result = "";
             string ToFieldTxt;
             string sql;
-            object temp;
+            object value;
             foreach (String sf in theFlags.ScriptTxts)
             {
                 // The two-character "<%" and "%>" delimiters are stripped. The inner text is
@@ -903,13 +902,12 @@ namespace MelvaZo
                 ToFieldTxt = sf.Substring(2, sf.Length - 4);
                 ToFieldTxt = TitleToField(theFlags, ToFieldTxt);
                 sql = "Select " + ToFieldTxt;
-                temp = FileDataClass.ExecuteScalar(sql, theFlags.cmd);
+                value = FileDataClass.ExecuteScalar(sql, theFlags.cmd);
                 // A null result removes the formula from the text, so the placeholder never
                 // survives into the cell.
-                if (temp != null)
+                if (value != null)
                 {
-                    result = temp.ToString();
-                    txtValue = txtValue.Replace(sf, result);
+                    txtValue = txtValue.Replace(sf, value.ToString());
                 }
                 else
                 {
