@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using System.Collections.Generic;
-using System.Drawing.Design;
 using System.Windows.Forms;
 
 namespace MelvaZo
@@ -274,7 +273,7 @@ namespace MelvaZo
             DateTime dt = DateTime.Now;
             bool RenameDateAddYn = false;
             string cmdstr;
-            System.Collections.Generic.Dictionary<string, int> DirsDic = GetDirDict();
+            Dictionary<string, int> DirsDic = GetDirDict();
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = Conn;
             int DateId = 1;
@@ -402,7 +401,7 @@ namespace MelvaZo
             return Return;
         }
 
-        private System.Collections.Generic.Dictionary<string, int> GetDirDict()
+        private Dictionary<string, int> GetDirDict()
         {
             string sql = "Select id,dir From dirs";
             DataTable tmpdt = FillTable(sql);
@@ -466,7 +465,6 @@ namespace MelvaZo
             ad.FillSchema(dt, SchemaType.Mapped);
             ad.Fill(dt);
             ad.Dispose();
-            ad = null;
             return dt;
         }
 
