@@ -35,7 +35,7 @@ namespace MelvaZo
         private ToolStripMenuItem ShowExt_ToolStripMenuItem;
         private ToolStripMenuItem ShowChildYn_ToolStripMenuItem;
         internal System.Windows.Forms.ToolStripButton DelToolStripButton;
-        private ToolStripButton Replace_ToolStripButto;
+        private ToolStripButton Replace_ToolStripButton;
         private ToolStripMenuItem GridColsSet_ToolStripMenuItem;
         private ToolStripButton AddFiles_ToolStripButton;
         private ToolStripMenuItem AutoSaveYnToolStripMenuItem;
@@ -67,7 +67,7 @@ namespace MelvaZo
             this.AddFiles_ToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.ReName_ToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.FindToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.Replace_ToolStripButto = new System.Windows.Forms.ToolStripButton();
+            this.Replace_ToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.DelToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripDropDownButton1 = new System.Windows.Forms.ToolStripDropDownButton();
             this.ShowExt_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -107,7 +107,7 @@ namespace MelvaZo
             this.AddFiles_ToolStripButton,
             this.ReName_ToolStripButton,
             this.FindToolStripButton,
-            this.Replace_ToolStripButto,
+            this.Replace_ToolStripButton,
             this.DelToolStripButton,
             this.toolStripDropDownButton1,
             this.toolStripButton_Histroy,
@@ -161,14 +161,14 @@ namespace MelvaZo
             this.FindToolStripButton.Text = "查找";
             this.FindToolStripButton.Click += new System.EventHandler(this.FindToolStripButton_Click);
             // 
-            // Replace_ToolStripButto
+            // Replace_ToolStripButton
             // 
-            this.Replace_ToolStripButto.Image = global::MelvaZo.Properties.Resources.Calendar_scheduleHS;
-            this.Replace_ToolStripButto.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.Replace_ToolStripButto.Name = "Replace_ToolStripButto";
-            this.Replace_ToolStripButto.Size = new System.Drawing.Size(76, 21);
-            this.Replace_ToolStripButto.Text = "文本操作";
-            this.Replace_ToolStripButto.Click += new System.EventHandler(this.Replace_ToolStripButto_Click);
+            this.Replace_ToolStripButton.Image = global::MelvaZo.Properties.Resources.Calendar_scheduleHS;
+            this.Replace_ToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.Replace_ToolStripButton.Name = "Replace_ToolStripButton";
+            this.Replace_ToolStripButton.Size = new System.Drawing.Size(76, 21);
+            this.Replace_ToolStripButton.Text = "文本操作";
+            this.Replace_ToolStripButton.Click += new System.EventHandler(this.Replace_ToolStripButton_Click);
             // 
             // DelToolStripButton
             // 

@@ -112,7 +112,7 @@ namespace MelvaZo
             FileData.DeleteRows(this.exGrid1);
         }
 
-        private void Replace_ToolStripButto_Click(object sender, EventArgs e)
+        private void Replace_ToolStripButton_Click(object sender, EventArgs e)
         {
             frmReplace frmR = new frmReplace();
             frmR.theGrid = this.exGrid1;

@@ -23,7 +23,7 @@ namespace MelvaZo.Tests
         /// </summary>
         private static void TextOperation(AppDir app, Action<Form> setUp)
         {
-            app.Dialog("Replace_ToolStripButto", f =>
+            app.Dialog("Replace_ToolStripButton", f =>
             {
                 setUp(f);
                 Modal.Click(f, "OK_ToolStripButton");
