@@ -252,7 +252,7 @@ namespace MelvaZo
             {
                 if (ShowExtYn)
                 {
-                    dr[OldFileName] = dr[OldFileName].ToString() + (dr["Ext"].ToString() != "" ? "." + dr["Ext"].ToString() : "");
+                    dr[OldFileName] = dr[OldFileName].ToString() + DotExt(dr["Ext"]);
                 }
                 else
                 {
@@ -260,6 +260,13 @@ namespace MelvaZo
                     dr[OldFileName] = Path.GetFileNameWithoutExtension(pathStr);
                 }
             }
+        }
+        /// <summary>
+        /// "." + Ext, or "" for a file without an extension.
+        /// </summary>
+        private static string DotExt(object ext)
+        {
+            return ext.ToString() != "" ? "." + ext.ToString() : "";
         }
         /// <summary>
         /// Renames rows in the current view order and returns how many succeeded. Rows with no
@@ -291,12 +298,13 @@ namespace MelvaZo
                         string path = rvi["Path"].ToString();
                         string NewPath = path + tmpNewFileName;
                         string OldPath = path + tmpOldFileName;
-                        // Names lack the extension when it is hidden, so the extension, where the
-                        // file has one, is added back to both paths.
-                        if (!ShowExtYn && rvi["Ext"].ToString() != "")
+                        string dotExt = DotExt(rvi["Ext"]);
+                        // Names lack the extension when it is hidden, so the extension is added
+                        // back to both paths.
+                        if (!ShowExtYn)
                         {
-                            OldPath = OldPath + "." + rvi["Ext"].ToString();
-                            NewPath = NewPath + "." + rvi["Ext"].ToString();
+                            OldPath = OldPath + dotExt;
+                            NewPath = NewPath + dotExt;
                         }
 
                         // Never overwrites an existing file.
@@ -360,10 +368,10 @@ namespace MelvaZo
                                     cmd.Parameters.AddWithValue("@dirId", DirId);
                                     // History names always include the extension, so a restore can
                                     // join dir and name directly.
-                                    if (!ShowExtYn && rvi["Ext"].ToString() != "")
+                                    if (!ShowExtYn)
                                     {
-                                        cmd.Parameters.AddWithValue("@OldFileName", tmpOldFileName + "." + rvi["Ext"].ToString());
-                                        cmd.Parameters.AddWithValue("@NewFileName", tmpNewFileName + "." + rvi["Ext"].ToString());
+                                        cmd.Parameters.AddWithValue("@OldFileName", tmpOldFileName + dotExt);
+                                        cmd.Parameters.AddWithValue("@NewFileName", tmpNewFileName + dotExt);
                                     }
                                     else
                                     {
